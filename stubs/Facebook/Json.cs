@@ -1,0 +1,40 @@
+// Stand-in for the Facebook SDK's JSON reader: the parsing is handed on to System.Text.Json.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+namespace Facebook.MiniJSON
+{
+	public static class Json
+	{
+		/// <summary>JSON to Dictionary&lt;string, object&gt;, List&lt;object&gt;, string, long, double, bool or null.</summary>
+		public static object Deserialize(string json)
+		{
+			using (JsonDocument document = JsonDocument.Parse(json))
+			{
+				return Convert(document.RootElement);
+			}
+		}
+
+		static object Convert(JsonElement e)
+		{
+			switch (e.ValueKind)
+			{
+				case JsonValueKind.Object:
+					return e.EnumerateObject().ToDictionary(p => p.Name, p => Convert(p.Value));
+				case JsonValueKind.Array:
+					return e.EnumerateArray().Select(Convert).ToList();
+				case JsonValueKind.String:
+					return e.GetString();
+				case JsonValueKind.Number:
+					return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
+				case JsonValueKind.True:
+					return true;
+				case JsonValueKind.False:
+					return false;
+				default:
+					return null;
+			}
+		}
+	}
+}
