@@ -66,6 +66,8 @@ public abstract class GameTest : IDisposable
 
 	protected static bool Showing(string text) { return Shown(text) != null; }
 
+	protected static bool Enabled(string text) { return Showing(text) && Shown(text).Enabled; }
+
 	protected static bool ShowingStyle(string style) { return Engine.Drawn.Any(d => d.Style == style); }
 
 	/// <summary>Taps the middle of what was drawn (IMGUI's y runs down, a tap's y up), then runs that frame.</summary>
