@@ -36,14 +36,19 @@ public static class Host
 			UnityEngine.Random.InitState(int.Parse(value));
 		}
 		Engine.LoadScene(0);
+		Engine.Frame();
 
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length > 0)
+			try
 			{
-				Console.WriteLine(Run(words));
+				Console.WriteLine(words.Length > 0 ? Run(words) : "");
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("> " + e);
 			}
 		}
 		return 0;

@@ -31,6 +31,12 @@ public static class Scenes
 		return Enumerable.Range(1, count).Select(i => new AudioClip(name + " " + i)).ToArray();
 	}
 
+	// A bar's back, 1024 wide, and its green, orange and red fills, 896 wide.
+	static Texture[] BarTextures(string name)
+	{
+		return new[] { new Texture(name + " Back", 1024, 64), new Texture(name + " Green", 896, 64), new Texture(name + " Orange", 896, 64), new Texture(name + " Red", 896, 64) };
+	}
+
 	static Camera NewCamera(string name, Vector3 position)
 	{
 		GameObject go = new GameObject(name);
@@ -162,10 +168,11 @@ public static class Scenes
 		healthBar.HeartbeatSound = new AudioClip("Heartbeat");
 		healthBar.HealthBarMax = 100;
 		healthBar.DamageFromHit = 5;
-		healthBar.HealthTextureBack = new Texture("Health Back", 1024, 64);
-		healthBar.HealthTextureGreen = new Texture("Health Green", 896, 64);
-		healthBar.HealthTextureOrange = new Texture("Health Orange", 896, 64);
-		healthBar.HealthTextureRed = new Texture("Health Red", 896, 64);
+		Texture[] bar = BarTextures("Health");
+		healthBar.HealthTextureBack = bar[0];
+		healthBar.HealthTextureGreen = bar[1];
+		healthBar.HealthTextureOrange = bar[2];
+		healthBar.HealthTextureRed = bar[3];
 		healthBar.gotHitTextures = Enumerable.Range(1, 4).Select(i => new Texture("Blood " + i, 720, 1280)).ToArray();
 		healthBar.LocalizationFontGeneral = fontGeneral;
 		healthBar.LocalizationFontTurkish = fontTurkish;
@@ -173,10 +180,11 @@ public static class Scenes
 		HealthBarBoss bossBar = Add<HealthBarBoss>(new GameObject("Boss Health Bar"), "Boss Down");
 		bossBar.HealthBarMax = 100;
 		bossBar.DamageFromHit = 5;
-		bossBar.HealthTextureBack = new Texture("Boss Back", 1024, 64);
-		bossBar.HealthTextureGreen = new Texture("Boss Green", 896, 64);
-		bossBar.HealthTextureOrange = new Texture("Boss Orange", 896, 64);
-		bossBar.HealthTextureRed = new Texture("Boss Red", 896, 64);
+		bar = BarTextures("Boss");
+		bossBar.HealthTextureBack = bar[0];
+		bossBar.HealthTextureGreen = bar[1];
+		bossBar.HealthTextureOrange = bar[2];
+		bossBar.HealthTextureRed = bar[3];
 		bossBar.bossDownSounds = Clips("Boss Down", 2);
 		bossBar.LocalizationFontGeneral = fontGeneral;
 		bossBar.LocalizationFontTurkish = fontTurkish;

@@ -54,6 +54,25 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
+	public void TenHitsOnATargetRaiseTheStageSoItGrowsFasterAndTheNextTargetJoins()
+	{
+		Load(1);
+		Target first = Find<Target>();
+		Frames(120);
+		float counter = first.ScalingCounter;
+		Assert.Equal(0f, Object("Target 3").transform.localScale.x);
+		for (int hit = 0; hit < 10; hit++)
+		{
+			FramesUntil(() => Object("Target 1").transform.localScale.x > 0.1f);
+			TapObject("Target 1");
+			Frames(2);
+		}
+		Frames(1);
+		Assert.Equal(counter - 3f, first.ScalingCounter);
+		Assert.True(Object("Target 3").transform.localScale.x > 0f);
+	}
+
+	[Fact]
 	public void OnTheFirstMapTargetsGrowInPlaceUntilDayFiveThenDrift()
 	{
 		Load(1);

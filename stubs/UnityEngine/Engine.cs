@@ -144,8 +144,7 @@ namespace UnityEngine
 				MethodInfo m = Find(b.GetType(), method, args.Length);
 				if (m != null && !b.destroyed)
 				{
-					object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-					m.Invoke(b, values);
+					Invoke(b, m, m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
 					called++;
 				}
 			}
@@ -207,13 +206,17 @@ namespace UnityEngine
 				return;
 			}
 			MethodInfo m = Find(c.GetType(), method, 0);
-			if (m == null)
+			if (m != null)
 			{
-				return;
+				Invoke(c, m, null);
 			}
+		}
+
+		static void Invoke(Component c, MethodInfo m, object[] args)
+		{
 			try
 			{
-				m.Invoke(c, null);
+				m.Invoke(c, args);
 			}
 			catch (TargetInvocationException e)
 			{
