@@ -144,10 +144,8 @@ public class ScreensTests : GameTest
 
 		string device = DataPath + "-second";
 		Host.Start(device);
-		Directory.CreateDirectory(device);
-		File.Copy(Path.Combine(DataPath, "saved-games", "slot0.bin"), Path.Combine(device, "slot0.bin"));
 		Directory.CreateDirectory(Path.Combine(device, "saved-games"));
-		File.Move(Path.Combine(device, "slot0.bin"), Path.Combine(device, "saved-games", "slot0.bin"));
+		File.Copy(Path.Combine(DataPath, "saved-games", "slot0.bin"), Path.Combine(device, "saved-games", "slot0.bin"));
 		PlayerPrefs.SetInt("HighScoreMap01", score + 1);
 		PlayerPrefs.SetFloat("ReactionTimeMap01", reaction + 1f);
 		Load(0);

@@ -64,13 +64,11 @@ namespace UnityEngine
 			// Unity's serializer never leaves a GUIStyle field empty; the style takes the field's name.
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (f.FieldType == typeof(GUIStyle) && f.GetValue(c) == null)
-				{
-					f.SetValue(c, new GUIStyle());
-				}
 				if (f.FieldType == typeof(GUIStyle))
 				{
-					((GUIStyle)f.GetValue(c)).name = f.Name;
+					GUIStyle style = (GUIStyle)f.GetValue(c) ?? new GUIStyle();
+					style.name = f.Name;
+					f.SetValue(c, style);
 				}
 			}
 			components.Add(c);
