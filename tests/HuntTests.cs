@@ -85,7 +85,7 @@ public class HuntTests : GameTest
 		Frames(1);
 		start = Object("Target 1").transform.position;
 		Frames(3);
-		Assert.NotEqual(start.y + start.x, Object("Target 1").transform.position.y + Object("Target 1").transform.position.x);
+		Assert.NotEqual(start, Object("Target 1").transform.position);
 	}
 
 	[Fact]
