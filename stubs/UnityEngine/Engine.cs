@@ -139,7 +139,7 @@ namespace UnityEngine
 		public static int Send(string method, params string[] args)
 		{
 			int called = 0;
-			foreach (MonoBehaviour b in Behaviours().ToList())
+			foreach (MonoBehaviour b in Behaviours())
 			{
 				MethodInfo m = Find(b.GetType(), method, args.Length);
 				if (m != null && !b.destroyed)
@@ -185,7 +185,21 @@ namespace UnityEngine
 			}
 		}
 
+		static readonly Dictionary<(Type, string, int), MethodInfo> found = new Dictionary<(Type, string, int), MethodInfo>();
+
+		// Looked up once for each type, name and parameter count: frames call it for every behaviour.
 		static MethodInfo Find(Type type, string method, int parameters)
+		{
+			MethodInfo m;
+			if (!found.TryGetValue((type, method, parameters), out m))
+			{
+				m = Lookup(type, method, parameters);
+				found[(type, method, parameters)] = m;
+			}
+			return m;
+		}
+
+		static MethodInfo Lookup(Type type, string method, int parameters)
 		{
 			for (Type t = type; t != null; t = t.BaseType)
 			{
