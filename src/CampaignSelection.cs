@@ -431,7 +431,7 @@ public class CampaignSelection : MonoBehaviour
 			// above.
 			mapNameStrings[5] = "Nowy Orlean";
 			mapNameStrings[8] = "Waszyngton";
-			mapNameStrings[9] = "Nowy Jorkk";
+			mapNameStrings[9] = "Nowy Jork";
 			
 			highScoreString = "Najwyższy Wynik";
 			reactionString = "Czas Reakcji";

@@ -311,7 +311,8 @@ public class FacebookHandler : MonoBehaviour{
 	private IEnumerator LoadPictureEnumerator(string url, LoadPictureCallback callback) {
 		var www = new WWW(url);
 		yield return www;
-		callback(www.texture);	
+		callback(string.IsNullOrEmpty(www.error) ? www.texture : null);
+		www.Dispose();
 	}
 
 	private void LoadPictureAPI(string url, LoadPictureCallback callback){

@@ -296,7 +296,7 @@ public class Pause : MonoBehaviour
 			// Reversing also flips the order of lines around "\n". For example, "AB\nCD" becomes
 			// "DC\nBA", so a two-line label must be written with its lines swapped.
 			buttonMainMenuString = ReverseString("الرئيسية\nالقائمة");
-			buttonRestartString = "ابدأ من جديد";
+			buttonRestartString = ReverseString("ابدأ من جديد");
 
 			// This repeats the English lookup above because this branch has just replaced
 			// mapNameStrings. Any branch that renames cities must recompute the label, or it keeps
@@ -331,9 +331,9 @@ public class Pause : MonoBehaviour
 				victoryString = ReverseString(" تم المسح!")+mapNameStrings [mapNumber];
 			} else {
 				if (store.GetIntVariable (1) == 2) {
-					unlockedString = "قناص محترف";
+					unlockedString = ReverseString("قناص محترف");
 				} else {
-					unlockedString = "اختر وضعا أصعب!";
+					unlockedString = ReverseString("اختر وضعا أصعب!");
 				}
 				gameOverString = ReverseString("نيويورك ")+ReverseString("مفقود!");
 				victoryString = ReverseString("نيويورك ")+ReverseString("تم المسح!");
@@ -1029,7 +1029,7 @@ public class Pause : MonoBehaviour
 		} else if (languageOS == "Polish") {
 			mapNameStrings [5] = "Nowy Orlean";
 			mapNameStrings [8] = "Waszyngton";
-			mapNameStrings [9] = "Nowy Jorkk";
+			mapNameStrings [9] = "Nowy Jork";
 			
 			buttonMainMenuString = "Menu Glówne";
 			buttonRestartString = "Restart";

@@ -44,16 +44,11 @@ public class Swoosh : MonoBehaviour {
             {
                 resetFrameCounter++;
                 // The reset waits ten frames after the tap so a Target can call RegisterHit in
-                // that window; a hit clears the touch path but not an already scheduled reset.
+                // that window; a hit clears the touch path and cancels an already scheduled reset.
                 if (resetComboNextFrame && resetFrameCounter > 9)
                 {
                     Debug.Log("- combo reset imminent at " + Time.fixedTime);
                     scoreObject.ComboReset();
-                    resetComboNextFrame = false;
-                }
-                else if (pause && resetComboNextFrame)
-                {
-                    Debug.Log("- skipping combo reset");
                     resetComboNextFrame = false;
                 }
 
@@ -113,8 +108,8 @@ public class Swoosh : MonoBehaviour {
 
                         resetFrameCounter = 0;
                         resetComboNextFrame = true;
-                        justPressed = false;
                     }
+                    justPressed = false;
                 }
 
                 // hitRegistered and the pause flag clear once all fingers lift, or after 16 frames
@@ -130,6 +125,11 @@ public class Swoosh : MonoBehaviour {
                     resetCounter++;
                 }
             }
+            else if (pause && resetComboNextFrame)
+            {
+                Debug.Log("- skipping combo reset");
+                resetComboNextFrame = false;
+            }
         }
 	}
 
@@ -137,6 +137,7 @@ public class Swoosh : MonoBehaviour {
     {
         Debug.Log("- Swoosh - RegisterHit");
         hitRegistered = true;
+        resetComboNextFrame = false;
     }
 
     public void OnPauseGame()

@@ -337,6 +337,11 @@ public class TargetBoss : MonoBehaviour {
 								// ResetScale also raises HitsToBeatBoss, so each later fight
 								// against this boss needs more hits.
 								ResetScale ();
+								// BossFightInit below resets every boss, so none takes the
+								// emergency reset for this fight.
+								foreach (TargetBoss boss in bossTargetObjects) {
+									boss.safeReset = true;
+								}
 
 								targetObject.BossFightDone ();
 								bossFightInitDone = false;

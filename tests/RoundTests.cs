@@ -61,6 +61,23 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
+	public void ATapOnThePauseButtonOutsideThePauseCornerKeepsTheCombo()
+	{
+		Load(1);
+		HitTarget();
+		HitTarget();
+		Frames(2);
+		Drawn button = Engine.Drawn.First(d => d.Style == "PauseButtonGUIStyle");
+		Engine.Tap(button.Rect.x + 4, Screen.height - button.Rect.y - button.Rect.height / 2);
+		Frames(2);
+		TapButton("Continue");
+		Frames(12);
+		HitTarget();
+		Pause();
+		Assert.Equal("3 ", StatisticBelow("Highest Combo"));
+	}
+
+	[Fact]
 	public void TheRecordsOfALostHuntAreKeptAndShownOnTheMenusMapCard()
 	{
 		Load(1, map: 2);

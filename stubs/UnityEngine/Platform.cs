@@ -159,6 +159,9 @@ namespace UnityEngine
 				error = "cannot load " + url;
 			}
 		}
+
+		/// <summary>Holds no native download to release here.</summary>
+		public void Dispose() { }
 	}
 
 	public class LocalUser
