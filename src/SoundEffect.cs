@@ -8,7 +8,7 @@ public class SoundEffect : MonoBehaviour
 {
 	public void PlaySound()
 	{
-		// A stored value of 1 means muted. Any other or missing value plays the sound.
+		// Only a stored 0 (or no value) plays the sound; 1 means muted.
 		if(PlayerPrefs.GetInt("SoundMuted") == 0)
 		{
 			GetComponent<AudioSource>().Play();

@@ -125,7 +125,7 @@ public class Swoosh : MonoBehaviour {
                     resetCounter++;
                 }
             }
-            else if (pause && resetComboNextFrame)
+            else if (resetComboNextFrame)
             {
                 Debug.Log("- skipping combo reset");
                 resetComboNextFrame = false;
