@@ -46,7 +46,7 @@ public class Background : MonoBehaviour
 				transX = s.sprite.bounds.size.x / Screen.width;
 				transY = s.sprite.bounds.size.y / Screen.height;
 
-				worldScreenHeight = (float)(BackgroundCamera.orthographicSize * 2);
+				worldScreenHeight = BackgroundCamera.orthographicSize * 2;
 				// Example: orthographicSize 5 gives 10 world units high; on 1920x1080 the width is
 				// 10 / 1080 * 1920 ≈ 17.78.
 				worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;

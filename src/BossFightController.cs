@@ -67,7 +67,7 @@ public class BossFightController : MonoBehaviour
 
 		// The integer Range excludes its upper bound, giving 42–51, minus 4 per difficulty step;
 		// difficulty 2 gives 34–43 seconds.
-		waitInSecondsForBoss =  Random.Range(42, 52) - (int)(diffSelected * 4);
+		waitInSecondsForBoss =  Random.Range(42, 52) - diffSelected * 4;
 
 		Debug.Log("BossFightController - BossFightInit: "+waitInSecondsForBoss+" seconds");
 

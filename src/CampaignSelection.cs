@@ -96,7 +96,7 @@ public class CampaignSelection : MonoBehaviour
 			textBoxSizeHeight = Screen.width * 0.044f;
 		}
 		
-		else if (((float) Screen.width / (float) Screen.height) >= 0.74f)
+		else if (((float) Screen.width / Screen.height) >= 0.74f)
 		{
 			textBoxSizeHeight = Screen.width * 0.044f;
 		}

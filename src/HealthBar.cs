@@ -252,7 +252,7 @@ public class HealthBar : MonoBehaviour {
         {
             healthTextPosition = Screen.height * 0.965f;
         }
-        else if((float)Screen.width / (float)Screen.height >= 0.74f)
+        else if((float)Screen.width / Screen.height >= 0.74f)
         {
             healthTextPosition = Screen.height * 0.965f;
         }

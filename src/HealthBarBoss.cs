@@ -345,7 +345,7 @@ public class HealthBarBoss : MonoBehaviour
         if (Screen.width == 320) {
             healthTextPosition = Screen.height * 0.075f;
             healthBarPositionYModifier = Screen.height * 0.03f;
-        } else if ((float) Screen.width / (float) Screen.height >= 0.74f) {
+        } else if ((float) Screen.width / Screen.height >= 0.74f) {
             healthTextPosition = Screen.height * 0.077f;
             healthBarPositionYModifier = Screen.height * 0.032f;
         } else {

@@ -188,7 +188,7 @@ public class Pause : MonoBehaviour
 		// 0.5625) gives 720 * 0.047 = 33.84.
 		if (Screen.width == 320) {
 			textBoxSizeHeight = Screen.width * 0.044f;
-		} else if ( (float)Screen.width / (float)Screen.height >= 0.74f ) {
+		} else if ( (float)Screen.width / Screen.height >= 0.74f ) {
 			textBoxSizeHeight = Screen.width * 0.044f;
 		} else {
 			textBoxSizeHeight = Screen.width * 0.047f;
@@ -199,7 +199,7 @@ public class Pause : MonoBehaviour
 			// The text offset grows with screen width. For example, a 320 px screen gets 3.2 * 2.2
 			// = 7.04 px.
 			FacebookButtonGUIStyle.contentOffset = new Vector2 (Screen.width/100f * 2.2f, 0);
-		} else if ( (float)Screen.width / (float)Screen.height >= 0.74f ) {
+		} else if ( (float)Screen.width / Screen.height >= 0.74f ) {
 			FacebookButtonGUIStyle.contentOffset = new Vector2 (Screen.width/100f * 2.6f, 0);
 		} else {
 			FacebookButtonGUIStyle.contentOffset = new Vector2 (Screen.width/100f * 3.2f, 0);

@@ -87,8 +87,8 @@ public class Progress : MonoBehaviour {
 		mapStartTextPositionOutside = Screen.width * 1f; // Out of Screen
 		mapStartTextPositionOutsideLeft = Screen.width - (Screen.width * 2f);
 		
-		float defaultProgressFontSize = (float)progressStyle.fontSize;
-		float defaultMapStartTextFontSize = (float)mapStartTextStyle.fontSize;
+		float defaultProgressFontSize = progressStyle.fontSize;
+		float defaultMapStartTextFontSize = mapStartTextStyle.fontSize;
 		
 		// Translated Strings
 		string languageLocalizationString = Application.systemLanguage.ToString();
@@ -105,8 +105,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float arabicFontScaleMapStartText = 0.73f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * arabicFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * arabicFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * arabicFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * arabicFontScaleMapStartText);
 			stringsBackwards = true;
 			break;
 		case "Catalan":
@@ -123,8 +123,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float chineseSimplifiedFontScaleMapStartText = 0.65f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * chineseSimplifiedFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * chineseSimplifiedFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * chineseSimplifiedFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * chineseSimplifiedFontScaleMapStartText);
 			break;
 		case "ChineseTraditional":
 			dayString = "天數: ";
@@ -135,8 +135,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float chineseTraditionalFontScaleMapStartText = 0.65f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * chineseTraditionalFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * chineseTraditionalFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * chineseTraditionalFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * chineseTraditionalFontScaleMapStartText);
 			break;
 		case "Czech":
 		case "Slovak":
@@ -148,8 +148,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float czechSlovakFontScaleMapStartText = 0.56f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * czechSlovakFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * czechSlovakFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * czechSlovakFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * czechSlovakFontScaleMapStartText);
 			break;
 		case "Danish":
 			// NO AVAILABLE FONT 
@@ -187,8 +187,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float greekFontScaleMapStartText = 0.63f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * greekFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * greekFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * greekFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * greekFontScaleMapStartText);
 			break;
 		case "Hebrew":
 			// NO AVAILABLE FONT 
@@ -214,8 +214,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float japaneseFontScaleMapStartText = 0.73f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * japaneseFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * japaneseFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * japaneseFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * japaneseFontScaleMapStartText);
 			break;
 		case "Korean":
 			dayString = "일: ";
@@ -226,8 +226,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float koreanFontScaleMapStartText = 0.73f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * koreanFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * koreanFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * koreanFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * koreanFontScaleMapStartText);
 			break;
 		case "Latvian":
 			// NO AVAILABLE FONT 
@@ -247,8 +247,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float polishFontScaleMapStartText = 0.56f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * polishFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * polishFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * polishFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * polishFontScaleMapStartText);
 			break;
 		case "Portuguese":
 			dayString = "Dia: ";
@@ -265,8 +265,8 @@ public class Progress : MonoBehaviour {
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float romanianFontScaleMapStartText = 0.65f;
 			float romanianFontScaleProgress = 0.55f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * romanianFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * romanianFontScaleProgress);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * romanianFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * romanianFontScaleProgress);
 			break;
 		case "Russian":
 		case "Belarusian":
@@ -279,8 +279,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float cyrillicFontScaleMapStartText = 0.59f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * cyrillicFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * cyrillicFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * cyrillicFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * cyrillicFontScaleMapStartText);
 			break;
 		case "SerboCroatian":
 			// NO AVAILABLE FONT 
@@ -302,8 +302,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float swedishFontScaleMapStartText = 0.56f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * swedishFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * swedishFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * swedishFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * swedishFontScaleMapStartText);
 			break;
 		case "Thai":
 			dayString = "วัน: ";
@@ -314,8 +314,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float thaiFontScaleMapStartText = 0.73f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * thaiFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * thaiFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * thaiFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * thaiFontScaleMapStartText);
 			break;
 		case "Turkish":
 			dayString = "Gün: ";
@@ -326,8 +326,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float turkishFontScaleMapStartText = 0.56f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * turkishFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * turkishFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * turkishFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * turkishFontScaleMapStartText);
 			break;
 		case "Vietnamese":
 			dayString = "Ngảy: ";
@@ -338,8 +338,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float vietnameseFontScaleMapStartText = 0.56f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * vietnameseFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * vietnameseFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * vietnameseFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * vietnameseFontScaleMapStartText);
 			break;
 		case "Hungarian":
 			dayString = "Nap: ";
@@ -350,8 +350,8 @@ public class Progress : MonoBehaviour {
 			progressStyle.fontStyle = FontStyle.BoldAndItalic;
 			mapStartTextStyle.fontStyle = FontStyle.BoldAndItalic;
 			float hungarianFontScaleMapStartText = 0.62f;
-			progressStyle.fontSize = (int)((float)defaultProgressFontSize * hungarianFontScaleMapStartText);
-			mapStartTextStyle.fontSize = (int)((float)defaultMapStartTextFontSize * hungarianFontScaleMapStartText);
+			progressStyle.fontSize = (int)(defaultProgressFontSize * hungarianFontScaleMapStartText);
+			mapStartTextStyle.fontSize = (int)(defaultMapStartTextFontSize * hungarianFontScaleMapStartText);
 			break;
 		default:
 		break;
@@ -416,11 +416,11 @@ public class Progress : MonoBehaviour {
 		mapCurrent = store.GetIntVariable(0);
 		int mapLevelInt = store.GetIntVariable(1);
 		if(mapLevelInt == 1){
-			waitInSecondsForNextDay = 3.9f + ((float)mapCurrent / 7.5f);
+			waitInSecondsForNextDay = 3.9f + (mapCurrent / 7.5f);
 		} else if(mapLevelInt == 2){
-			waitInSecondsForNextDay = 3.0f + ((float)mapCurrent / 7.5f);
+			waitInSecondsForNextDay = 3.0f + (mapCurrent / 7.5f);
 		} else {
-			waitInSecondsForNextDay = 4.8f + ((float)mapCurrent / 7.5f);
+			waitInSecondsForNextDay = 4.8f + (mapCurrent / 7.5f);
 		}
 
 		Debug.Log ("waitInSecondsForNextDay: " + waitInSecondsForNextDay);

@@ -143,15 +143,15 @@ public class TargetBoss : MonoBehaviour {
 
 		// Grows ScalingCounter by half the gap to ScalingCounter*(map+1)/15, so higher maps
 		// lengthen the frame budget. Example: 60 on map 0 becomes 60 + (60 - 4) * 0.5 = 88.
-		ScalingCounter += (ScalingCounter - (ScalingCounter / ((float)15 / (float)((float)mapSelected + (float)1)))) * 0.5f;
+		ScalingCounter += (ScalingCounter - (ScalingCounter / (15f / (mapSelected + 1f)))) * 0.5f;
 
 		if (diffSelected == 1) {
 			// Harder difficulties need more hits. The cast truncates, so 10 hits becomes 11 on
 			// difficulty 1 and 13 on difficulty 2.
-			HitsToBeatBoss = (int)((float)HitsToBeatBoss * (float)1.175);
+			HitsToBeatBoss = (int)(HitsToBeatBoss * 1.175f);
 		}
 		else if (diffSelected == 2) {
-			HitsToBeatBoss = (int)((float)HitsToBeatBoss * (float)1.35);
+			HitsToBeatBoss = (int)(HitsToBeatBoss * 1.35f);
 		}
 
 		// Long growth budgets get slower drift; MoveIt cuts the step to 60% when this flag is set.
@@ -296,7 +296,7 @@ public class TargetBoss : MonoBehaviour {
 							RandomHitSound ();
 							swooshObject.RegisterHit ();
 							// Bar fraction of hits left. Example: 3 of 12 hits done gives 0.75.
-							bossHPObject.ChangeSize (((float)HitsToBeatBoss - (float)hitsDoneToBoss) / (float)HitsToBeatBoss);
+							bossHPObject.ChangeSize ((HitsToBeatBoss - hitsDoneToBoss) / (float)HitsToBeatBoss);
 
 							if (gameObject.name == "Target Boss 01") {
 
@@ -499,7 +499,7 @@ public class TargetBoss : MonoBehaviour {
 
 		// Each reset raises the hit count by 7.5%, truncated: 20 becomes 21, 21 becomes 22. Start
 		// calls this once, so the first fight already needs more than the inspector value.
-		HitsToBeatBoss = (int)((float)1.075 * (float)HitsToBeatBoss);
+		HitsToBeatBoss = (int)(1.075f * HitsToBeatBoss);
 	}
 
 	void ResetScaleOngoing() {
