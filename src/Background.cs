@@ -53,11 +53,9 @@ public class Background : MonoBehaviour
 
 				// X and Y are scaled separately to fill the screen, so the sprite's aspect ratio
 				// is not kept.
-				var tempScale = new Vector2((worldScreenWidth / objWidth), BackgroundObjects[i].transform.localScale.y);
-				BackgroundObjects[i].transform.localScale = tempScale;
+				BackgroundObjects[i].transform.localScale = new Vector2((worldScreenWidth / objWidth), BackgroundObjects[i].transform.localScale.y);
 
-				var tempScale1 = new Vector2(BackgroundObjects[i].transform.localScale.x, (worldScreenHeight / objHeight));
-				BackgroundObjects[i].transform.localScale = tempScale1;
+				BackgroundObjects[i].transform.localScale = new Vector2(BackgroundObjects[i].transform.localScale.x, (worldScreenHeight / objHeight));
 
 				BackgroundObjects[i].transform.position = BackgroundCamera.transform.position;
 				pointSceen = BackgroundCamera.ScreenToWorldPoint(new Vector3(Screen.width,0,0));

@@ -124,9 +124,7 @@ public class CameraHandler : MonoBehaviour
         int mapToFocus = store.GetIntVariable(0);		
         // Needs FetchStageNumber and FetchCamPosition to have filled camStagePositions first. The
         // stored map index must be within its range.
-        Vector3 camMoved = new Vector3(camStagePositions[mapToFocus].x, camStagePositions[mapToFocus].y, camStagePositions[mapToFocus].z);
-
-        AvailableCameras[camID].transform.position = camMoved;
+        AvailableCameras[camID].transform.position = camStagePositions[mapToFocus];
 		
 		campSelection.SetMapFocus(mapToFocus);
     }

@@ -704,18 +704,14 @@ public class CampaignSelection : MonoBehaviour
 			worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
 			
 			//set x scale of panel
-			Vector2 tmpvec;
 			// This sets the X scale so the sprite width equals the view width. For example, a
 			// sprite 4 units wide gets 17.78 / 4 ≈ 4.44.
-			tmpvec = new Vector2(worldScreenWidth / objWidth, CampaignMapObjects[i].transform.localScale.y);
-			CampaignMapObjects[i].transform.localScale = tmpvec;
+			CampaignMapObjects[i].transform.localScale = new Vector2(worldScreenWidth / objWidth, CampaignMapObjects[i].transform.localScale.y);
 			
 			//set y scale of panel
-			Vector2 tmpvec2;
 			// Y is set in its own step, reading back the X just written, so the two axes are
 			// stretched independently and the aspect ratio isn't kept.
-			tmpvec2 = new Vector2(CampaignMapObjects[i].transform.localScale.x, worldScreenHeight / objHeight);
-			CampaignMapObjects[i].transform.localScale = tmpvec2;
+			CampaignMapObjects[i].transform.localScale = new Vector2(CampaignMapObjects[i].transform.localScale.x, worldScreenHeight / objHeight);
 		
 			CampaignMapObjects[i].transform.position = CampaignCamera.transform.position;
 			// This gives the world X of the right screen edge. With the camera at x = 0 that is

@@ -210,23 +210,19 @@ public class FacebookHandler : MonoBehaviour{
 	
 	public static string Username {
 		get {
-			var inst = Instance;
-			return inst.username;
+			return Instance.username;
 		}
 		set {
-			var inst = Instance;
-			inst.username = value;
+			Instance.username = value;
 		}
 	}
 
 	public static string FriendID {
 		get {
-			var inst = Instance;
-			return inst.friendID;
+			return Instance.friendID;
 		}
 		set {
-			var inst = Instance;
-			inst.friendID = value;
+			Instance.friendID = value;
 		}
 	}
 
@@ -237,8 +233,7 @@ public class FacebookHandler : MonoBehaviour{
 			return inst.friendName == null ? "Blue Guy" : inst.friendName;
 		}
 		set {
-			var inst = Instance;
-			inst.friendName = value;
+			Instance.friendName = value;
 		}
 	}
     //Checks if there's a valid Internet Connection. Returns false if there's no Connection.
@@ -247,7 +242,7 @@ public class FacebookHandler : MonoBehaviour{
         {
             // Only a DNS lookup, and it blocks the calling thread until it resolves or fails. Any
             // exception counts as offline.
-            IPHostEntry ipHostInfo = Dns.GetHostEntry("www.google.com");
+            Dns.GetHostEntry("www.google.com");
             return true;
         }
         catch

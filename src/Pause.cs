@@ -124,7 +124,7 @@ public class Pause : MonoBehaviour
 		// resolved, not that later requests will succeed.
 		try
 		{
-			IPHostEntry hostEntry = Dns.GetHostEntry("www.google.com");
+			Dns.GetHostEntry("www.google.com");
 			// Do not load anything here... called a lot...
 			return true;
 		} catch
@@ -1672,7 +1672,6 @@ public class Pause : MonoBehaviour
 		isShared = false;
 		IsConnected = CheckNetConnection ();
 
-		MenuButtonPositions = new float[2];
 		MenuButtonPositions = store.GetPlayButtonPositions ();
 		MenuButtonPositionX = MenuButtonPositions[0];
 		MenuButtonPositionY = MenuButtonPositions [1];
@@ -2182,8 +2181,7 @@ public class Pause : MonoBehaviour
 							statusString = statusString2;
 						} 
 						
-						string linkString = "http://apps.facebook.com/" + FB.AppId;
-						string link = linkString;
+						string link = "http://apps.facebook.com/" + FB.AppId;
 						
 						FB.Feed (string.Empty, link, captionStringDefault, captionStringMapName, statusString, "https://media.example/azh.png", string.Empty, string.Empty, string.Empty, string.Empty, null, ShareCallback);
 					}
