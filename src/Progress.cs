@@ -414,10 +414,10 @@ public class Progress : MonoBehaviour {
 		
 		// Setup WaitFors
 		mapCurrent = store.GetIntVariable(0);
-		int mapLevelInt = store.GetIntVariable(1);
-		if(mapLevelInt == 1){
+		int diffSelected = store.GetIntVariable(1);
+		if(diffSelected == 1){
 			waitInSecondsForNextDay = 3.9f + (mapCurrent / 7.5f);
-		} else if(mapLevelInt == 2){
+		} else if(diffSelected == 2){
 			waitInSecondsForNextDay = 3.0f + (mapCurrent / 7.5f);
 		} else {
 			waitInSecondsForNextDay = 4.8f + (mapCurrent / 7.5f);

@@ -331,13 +331,13 @@ public class Target : MonoBehaviour
                         {
                             if (Input.GetTouch(i).phase == TouchPhase.Began)
                             {
-                                Vector2 collID = gameObject.GetComponent<Collider2D>().transform.position;
-                                Vector2 deltaXY = new Vector2(Mathf.Abs(touchPos.x - collID.x), Mathf.Abs(touchPos.y - collID.y));
-                                float deltaXYradians = Mathf.Sqrt(deltaXY.x * deltaXY.x + deltaXY.y * deltaXY.y);
+                                Vector2 collPos = gameObject.GetComponent<Collider2D>().transform.position;
+                                Vector2 deltaXY = new Vector2(Mathf.Abs(touchPos.x - collPos.x), Mathf.Abs(touchPos.y - collPos.y));
+                                float deltaXYDistance = Mathf.Sqrt(deltaXY.x * deltaXY.x + deltaXY.y * deltaXY.y);
                                 // Accuracy from the world-space distance to the centre: a touch
                                 // 0.5 units off gives 0.75; within 0.25 units it is capped at 1,
                                 // and far touches can go negative.
-                                precisionChecker = 1 - deltaXYradians + 0.25f;
+                                precisionChecker = 1 - deltaXYDistance + 0.25f;
 
                                 if (precisionChecker > 1f)
                                 {
