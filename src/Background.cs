@@ -38,7 +38,7 @@ public class Background : MonoBehaviour
 
 			// Only the background at the selected map index survives; every other one is
 			// destroyed.
-			if(i == store.GetIntVariable(0))
+			if(i == store.GetIntVariable((int)StoreScript.ELVariables.mapSelected))
 			{ 
 				objWidth = s.sprite.bounds.size.x;
 				objHeight = s.sprite.bounds.size.y;

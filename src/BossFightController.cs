@@ -32,8 +32,8 @@ public class BossFightController : MonoBehaviour
 		progressObj = FindObjectOfType(typeof(Progress)) as Progress;
 		swooshObject = FindObjectOfType(typeof(Swoosh)) as Swoosh;
 
-		mapSelected = store.GetIntVariable(0);
-		diffSelected = store.GetIntVariable(1);
+		mapSelected = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);
+		diffSelected = store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty);
 
 		BossFightInit();
 	}

@@ -121,7 +121,7 @@ public class CameraHandler : MonoBehaviour
     //moves the main menu camera directly to the selected map
     public void MoveCameraToMap(int camID)
     {
-        int mapToFocus = store.GetIntVariable(0);		
+        int mapToFocus = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);		
         // Needs FetchStageNumber and FetchCamPosition to have filled camStagePositions first. The
         // stored map index must be within its range.
         AvailableCameras[camID].transform.position = camStagePositions[mapToFocus];
@@ -164,7 +164,7 @@ public class CameraHandler : MonoBehaviour
                 camNearestPosNumber = i;
                 // Stores the nearest stage as the selected map. The left and right branches below
                 // then overwrite it with the neighbour.
-                store.SetIntVariable(0, camNearestPosNumber); //update PlayerPrefs with map location position for use in the game scene
+                store.SetIntVariable((int)StoreScript.ELVariables.mapSelected, camNearestPosNumber); //update PlayerPrefs with map location position for use in the game scene
 				campSelection.SetMapFocus(camNearestPosNumber);
             }
         }
@@ -178,14 +178,14 @@ public class CameraHandler : MonoBehaviour
 		if(whereTo == "left" && camNearestPosNumber > 0)
 		{
 			camInterpolatingTo = new Vector3(camStagePositions[camNearestPosNumber - 1].x, camStagePositions[camNearestPosNumber - 1].y, camStagePositions[camNearestPosNumber - 1].z);
-			store.SetIntVariable(0, camNearestPosNumber - 1); //update PlayerPrefs with map location position for use in the game scene
+			store.SetIntVariable((int)StoreScript.ELVariables.mapSelected, camNearestPosNumber - 1); //update PlayerPrefs with map location position for use in the game scene
 			campSelection.SetMapFocus(camNearestPosNumber - 1);
 			mapSwitchSound.PlaySound();
 		}
 		else if(whereTo == "right" && camNearestPosNumber < camStagePositions.Length - 1)
 		{
 			camInterpolatingTo = new Vector3(camStagePositions[camNearestPosNumber + 1].x, camStagePositions[camNearestPosNumber + 1].y, camStagePositions[camNearestPosNumber + 1].z);
-			store.SetIntVariable(0, camNearestPosNumber + 1); //update PlayerPrefs with map location position for use in the game scene
+			store.SetIntVariable((int)StoreScript.ELVariables.mapSelected, camNearestPosNumber + 1); //update PlayerPrefs with map location position for use in the game scene
 			campSelection.SetMapFocus(camNearestPosNumber + 1);
 			mapSwitchSound.PlaySound();
 		}

@@ -174,8 +174,8 @@ public class Pause : MonoBehaviour
 		scoresToPost = new float[5];
 		// StoreScript must be in the scene before this runs. Variable 0 holds the map index, from
 		// 0 to 9, and variable 1 holds the mode, which the code reads as 0, 1 or 2.
-		mapNumber = store.GetIntVariable(0);
-		modeNumber = store.GetIntVariable(1);
+		mapNumber = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);
+		modeNumber = store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty);
 		if (PlayerPrefs.GetInt("MusicMuted") == 1) {
 			musicMuteFlipFlop = true;
 		}
@@ -245,7 +245,7 @@ public class Pause : MonoBehaviour
 			gameOverString = mapNameStrings[mapNumber]+" Lost!";
 			victoryString = mapNameStrings[mapNumber]+" Cleared!";
 		} else {
-			if (store.GetIntVariable (1) == 2) {
+			if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 				unlockedString = "Master Hunter";
 			} else {
 				unlockedString = "Increase the difficulty!";
@@ -330,7 +330,7 @@ public class Pause : MonoBehaviour
 				gameOverString = ReverseString(" مفقود!")+mapNameStrings [mapNumber];
 				victoryString = ReverseString(" تم المسح!")+mapNameStrings [mapNumber];
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = ReverseString("قناص محترف");
 				} else {
 					unlockedString = ReverseString("اختر وضعا أصعب!");
@@ -408,7 +408,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ":已丢失！";
 				victoryString = mapNameStrings [mapNumber] + ":已消除！";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "猎捕大师";
 				} else {
 					unlockedString = "增加难度！";
@@ -485,7 +485,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ":已丟失！";
 				victoryString = mapNameStrings [mapNumber] + ":已消除！";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "猎捕大师";
 				} else {
 					unlockedString = "增加难度！";
@@ -544,7 +544,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Ztraceno";
 				victoryString = mapNameStrings [mapNumber] + ": Vyčištěno";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Mistrný lovec";
 				} else {
 					unlockedString = "Zvyšte obtížnost";
@@ -608,7 +608,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Verloren!";
 				victoryString = mapNameStrings [mapNumber] + ": Geschoond!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Meester Jager";
 				} else {
 					unlockedString = "Verhoog de moeilijkheid!";
@@ -662,7 +662,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + " Perdu !";
 				victoryString = mapNameStrings [mapNumber] + " Dégagé !";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Maître chasseur";
 				} else {
 					unlockedString = "Augmentez la difficulté !";
@@ -702,7 +702,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Überrannt!";
 				victoryString = mapNameStrings [mapNumber] + ": Gesäubert!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Meister-Jäger";
 				} else {
 					unlockedString = "Erhöhe den Schwierigkeitsgrad!";
@@ -757,7 +757,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Χάθηκε!";
 				victoryString = mapNameStrings [mapNumber] + ": Καθαρίστηκε!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Μάστερ Κυνηγός";
 				} else {
 					unlockedString = "Αύξησε την δυσκολία!";
@@ -817,7 +817,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Hilang!";
 				victoryString = mapNameStrings [mapNumber] + ": Bersih!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Master Pemburu";
 				} else {
 					unlockedString = "Naikkan tingkat!";
@@ -854,7 +854,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Perso!";
 				victoryString = mapNameStrings [mapNumber] + ": Ripulito!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Maestro Cacciatore";
 				} else {
 					unlockedString = "Alza la difficoltà!";
@@ -909,7 +909,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ":ロスト！";
 				victoryString = mapNameStrings [mapNumber] + ":クリアー！";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "マスターハンター";
 				} else {
 					unlockedString = "さあ、更なる難易度に挑戦しましょう！";
@@ -986,7 +986,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": 실패!";
 				victoryString = mapNameStrings [mapNumber] + ": 성공!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "마스터 헌터";
 				} else {
 					unlockedString = "더 큰 위험과 맞서보세요!";
@@ -1061,7 +1061,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Stracone!";
 				victoryString = mapNameStrings [mapNumber] + ": Wyczyszczone!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Mysliwy Mistrz";
 				} else {
 					unlockedString = "Zwieksz trudnosc!";
@@ -1130,7 +1130,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Perdida!";
 				victoryString = mapNameStrings [mapNumber] + ": Limpa!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Caçador Mestre";
 				} else {
 					unlockedString = "Agora tente aumentar a dificuldade!";
@@ -1176,7 +1176,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Pierdut!";
 				victoryString = mapNameStrings [mapNumber] + ": Eliberat!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Maestru vânător";
 				} else {
 					unlockedString = "Mărește dificultatea!";
@@ -1252,7 +1252,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Потерян!";
 				victoryString = mapNameStrings [mapNumber] + ": Завершен!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Профессиональный охотник";
 				} else {
 					unlockedString = "Повысьте сложность!";
@@ -1323,7 +1323,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Perdido";
 				victoryString = mapNameStrings [mapNumber] + ": Despejado";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Maestro Cazador";
 				} else {
 					unlockedString = "Prueba a aumentar la dificultad";
@@ -1364,7 +1364,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Förlorat!";
 				victoryString = mapNameStrings [mapNumber] + ": Avklarat!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Mästerjägare";
 				} else {
 					unlockedString = "Öka svårighetsgraden!";
@@ -1442,7 +1442,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": แพ้แล้ว";
 				victoryString = mapNameStrings [mapNumber] + ": เคลียร์แล้ว";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "นักล่ามืออาชีพ";
 				} else {
 					unlockedString = "เพิ่มความยาก";
@@ -1499,7 +1499,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Kaybedildi";
 				victoryString = mapNameStrings [mapNumber] + ": Temizlendi";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Usta Avcı";
 				} else {
 					unlockedString = "Zorluğu Yükselt!";
@@ -1559,7 +1559,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + ": Đã mất!";
 				victoryString = mapNameStrings [mapNumber] + ": Xỏa sạch!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Thợ săn Bậc thầy";
 				} else {
 					unlockedString = "Tăng độ khỏ!";
@@ -1615,7 +1615,7 @@ public class Pause : MonoBehaviour
 				gameOverString = mapNameStrings [mapNumber] + " Elbukva!";
 				victoryString = mapNameStrings [mapNumber] + " Tiszta!";
 			} else {
-				if (store.GetIntVariable (1) == 2) {
+				if (store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty) == 2) {
 					unlockedString = "Zombivadász Mester!";
 				} else {
 					unlockedString = "Játssz nehezebb fokozaton!";
@@ -1733,7 +1733,7 @@ public class Pause : MonoBehaviour
 
 			// Load menu
 			if (victory && mapNumber < 9) {
-				store.SetIntVariable (0, mapNumber + 1);	
+				store.SetIntVariable ((int)StoreScript.ELVariables.mapSelected, mapNumber + 1);	
 			}
 			Application.LoadLevel (0);
 		}
@@ -1995,21 +1995,21 @@ public class Pause : MonoBehaviour
 				if(mapNumber < 9) {
 					if (GUI.Button (new Rect (Screen.width * MenuButtonPositionX, Screen.height * MenuButtonPositionY * 0.66f, Screen.width * 0.28f, Screen.width * 0.145f), buttonNextCityString, AdvanceButtonStyle)) {
 						store.HideAdmobBanner();
-						store.SetIntVariable(0,mapNumber+1);
+						store.SetIntVariable((int)StoreScript.ELVariables.mapSelected,mapNumber+1);
 						Application.LoadLevel(1);
 					}
 				} else if(modeNumber == 0) {
 					if (GUI.Button (new Rect (Screen.width * MenuButtonPositionX, Screen.height * MenuButtonPositionY * 0.66f, Screen.width * 0.28f, Screen.width * 0.145f), buttonNightmareString, AdvanceButtonStyle)) {
 						store.HideAdmobBanner();
-						store.SetIntVariable(0,0);
-						store.SetIntVariable(1,1);
+						store.SetIntVariable((int)StoreScript.ELVariables.mapSelected,0);
+						store.SetIntVariable((int)StoreScript.ELVariables.gameDifficulty,1);
 						Application.LoadLevel(1);
 					}
 				} else if(modeNumber == 1) {
 					if (GUI.Button (new Rect (Screen.width * MenuButtonPositionX, Screen.height * MenuButtonPositionY * 0.66f, Screen.width * 0.28f, Screen.width * 0.145f), buttonSuperString, AdvanceButtonStyle)) {
 						store.HideAdmobBanner();
-						store.SetIntVariable(0,0);
-						store.SetIntVariable(1,2);
+						store.SetIntVariable((int)StoreScript.ELVariables.mapSelected,0);
+						store.SetIntVariable((int)StoreScript.ELVariables.gameDifficulty,2);
 						Application.LoadLevel(1);
 					}
 				}

@@ -74,9 +74,9 @@ public class Progress : MonoBehaviour {
 	void Awake () {
 		dayVictory = 30;
 		store = FindObjectOfType(typeof(StoreScript)) as StoreScript;
-		if(store.GetIntVariable(1) == 1){
+		if(store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty) == 1){
 			dayVictory *= 2;
-		} else if(store.GetIntVariable(1) == 2){
+		} else if(store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty) == 2){
 			dayVictory *= 3;
 		}
 		dayString = "Day: ";
@@ -413,8 +413,8 @@ public class Progress : MonoBehaviour {
 		iosAchievementStrings[9] = "9";
 		
 		// Setup WaitFors
-		mapCurrent = store.GetIntVariable(0);
-		int diffSelected = store.GetIntVariable(1);
+		mapCurrent = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);
+		int diffSelected = store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty);
 		if(diffSelected == 1){
 			waitInSecondsForNextDay = 3.9f + (mapCurrent / 7.5f);
 		} else if(diffSelected == 2){

@@ -102,7 +102,7 @@ public class Score : MonoBehaviour
 	{
 		scoreHidden = true;
 
-		string suffix = (store.GetIntVariable(0) + 1).ToString("00");
+		string suffix = (store.GetIntVariable((int)StoreScript.ELVariables.mapSelected) + 1).ToString("00");
 		int days = progressObj.GetDays();
 
 		if(score > PlayerPrefs.GetInt("HighScoreMap" + suffix))

@@ -102,8 +102,8 @@ public class Target : MonoBehaviour
         trapObject = FindObjectOfType(typeof(TargetTrap)) as TargetTrap;
         trapObjects = FindObjectsOfType(typeof(TargetTrap)) as TargetTrap[];
         //init
-        mapSelected = store.GetIntVariable(0);
-        difficultySelected = store.GetIntVariable(1);
+        mapSelected = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);
+        difficultySelected = store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty);
         movementModifierBase = 0;
         mainCamera = Camera.main;
         picHit = true;

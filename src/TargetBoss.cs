@@ -106,8 +106,8 @@ public class TargetBoss : MonoBehaviour {
 		bossControl = FindObjectOfType (typeof(BossFightController)) as BossFightController;
 		bossHPObject = FindObjectOfType (typeof(HealthBarBoss)) as HealthBarBoss;
 
-		mapSelected = store.GetIntVariable (0);
-		diffSelected = store.GetIntVariable (1);
+		mapSelected = store.GetIntVariable ((int)StoreScript.ELVariables.mapSelected);
+		diffSelected = store.GetIntVariable ((int)StoreScript.ELVariables.gameDifficulty);
 
 		Debug.Log ("- bossHitSounds.Length: " + bossHitSounds.Length);
 

@@ -70,8 +70,8 @@ public class TargetTrap : MonoBehaviour
 		//variable initializations		
 		mainCamera = Camera.main;
 		isAllHPLost = false;
-		mapSelected = store.GetIntVariable(0);
-		diffSelected = store.GetIntVariable(1);
+		mapSelected = store.GetIntVariable((int)StoreScript.ELVariables.mapSelected);
+		diffSelected = store.GetIntVariable((int)StoreScript.ELVariables.gameDifficulty);
 				
 		//resetting the scale for the first time
 		ResetScale();
