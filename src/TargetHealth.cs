@@ -98,7 +98,7 @@ public class TargetHealth : MonoBehaviour
                     {
                         MyTransform.localScale += new Vector3((1 / ScalingCounter), (1 / ScalingCounter), 0);
                         scaleCounter++;
-                        // Worked example: ScalingCounter 146.7 on map 1 with no game overs gives
+                        // Worked example: ScalingCounter 146.7 on map 1 before any speed-up gives
                         // 146.7 / (32000 - 1650) = about 0.0048 units per frame. The divisor
                         // reaches zero at mapSelected + moveUp of about 19.4.
                         movementModifierBase = (ScalingCounter / (32000 - ((mapSelected + moveUp) * 1650)));
@@ -296,10 +296,10 @@ public class TargetHealth : MonoBehaviour
     }
 
     /// <summary>
-    /// Raises drift speed through the divisor in Update. It is called once for each game over.
+    /// Raises drift speed through the divisor in Update. Progress calls it at days 5, 10, 15, 20 and 25.
     /// </summary>
     public void moveSpeedUp()
     {
-        moveUp++; //Moves the object faster after every game over
+        moveUp++; //Moves the object faster at days 5, 10, 15, 20 and 25
     }
 }

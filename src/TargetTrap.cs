@@ -341,6 +341,6 @@ public class TargetTrap : MonoBehaviour
 
     public void moveSpeedUp()
     {
-        moveUp++; //Moves the object faster after every game over
+        moveUp++; //Moves the object faster at days 5, 10, 15, 20 and 25
     }
 }
